@@ -11,13 +11,13 @@ namespace MileRo.Data.Constantes
     public static class DataConstant
     {
         // Les constantes pour l'api
-        public const string constDomaine = "http://203.0.113.10:80";
+        public static readonly string constDomaine = System.Environment.GetEnvironmentVariable("PRITEVO_DOMAINE") ?? "http://203.0.113.10:80";
         /// <summary>
         /// Both paths are built from constDomaine, so changing the domain moves the API and image
         /// addresses together.
         /// </summary>
-        public const string constPathApi = constDomaine + @"/api/";
-        public const string constPathImage = constDomaine + "/images/";
+        public static readonly string constPathApi = constDomaine + @"/api/";
+        public static readonly string constPathImage = constDomaine + "/images/";
 
         // les constantes de base données locale
         public const string constUrlRacineProduct = "Product";
@@ -27,7 +27,7 @@ namespace MileRo.Data.Constantes
         /// <summary>
         /// Unlike constPathApi, this already names a full endpoint rather than a base path.
         /// </summary>
-        public const string constPathApiV2 = constDomaine + "/api/Log/AddNewLog";
+        public static readonly string constPathApiV2 = constDomaine + "/api/Log/AddNewLog";
 
         /// <summary>
         /// The {0} slot inside the product path is filled with a composite format call before the
@@ -75,7 +75,7 @@ namespace MileRo.Data.Constantes
         public const string AdsInterstitial_Recompense_Test = "ca-app-pub-3940256099942544/5354046379";
 
         // Les constantes pour les url du site
-        public const string constUrlForum1 = @"http://203.0.113.10/site_recette/";
+        public static readonly string constUrlForum1 = constDomaine + "/site_recette/";
 
     }
 

@@ -16,7 +16,7 @@ namespace MileRo.Data.DataBase
         public BaseAPIRepository(string racine)
         {
             _racineAPI = racine;
-            _pathAPI = "http://203.0.113.10:80/api/";
+            _pathAPI = Constantes.DataConstant.constPathApi;
         }
 
         protected async Task<JObject> GetJObjectResponseAsync(string param = "")

@@ -31,7 +31,7 @@ namespace PriteVo.Solution.Services
 
         public async Task<bool> InsertLogAsync(string className, string functName, string message, TypeLog typeLog)
         {
-            string url = "http://203.0.113.10:80/api/Log/AddNewLog";
+            string url = DataConstant.constPathApiV2;
             // The payload holds a fixed app name and source, the enum's description text as the
             // type, and the message.
             var content = new StringContent(JsonSerializer.Serialize(new

@@ -17,7 +17,7 @@ namespace PriteVo.Solution.Views
             InitializeComponent();
             AdsBanner.AdsId = "YOUR_ADMOB_AD_UNIT_ID";
 
-            webView.Source = "http://203.0.113.10/site_recette/";
+            webView.Source = MileRo.Data.Constantes.DataConstant.constUrlForum1;
         }
     }
 }

@@ -110,7 +110,7 @@ namespace MileRo.Data.DataBase.ServerBase
         {
             bool ce = false;
             String result = string.Empty;
-            var request = (HttpWebRequest)WebRequest.Create("http://203.0.113.10:80/images//" + nameImage);
+            var request = (HttpWebRequest)WebRequest.Create(Constantes.DataConstant.constPathImage + nameImage);
             request.Method = "GET";
             try
             {
