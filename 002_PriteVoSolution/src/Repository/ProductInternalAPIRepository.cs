@@ -12,7 +12,6 @@ using MileRo.Data.Models.Args;
 using PriteVo.Solution.Mapping;
 using PriteVo.Solution.Models;
 using PriteVo.Solution.Repository.Interfaces;
-using MileRo.Data.Repositories.ProductInternalApi;
 
 namespace PriteVo.Solution.Repository
 {
@@ -87,5 +86,18 @@ namespace PriteVo.Solution.Repository
             }
         }
 
+        /// <summary>
+        /// depose le produit dans la source distante
+        /// </summary>
+        public async Task InsertProductAsync(ProductDTO productModel)
+        {
+            await ProductsServerReposiroty.InsertServerProductAsync(new ProductInfArgs { BarCode = productModel.ProductCode, Name = productModel.ProductName, ImageNameFace = productModel.ProductImage });
+        }
+
+        // The server API offers no call to list all products or to delete one.
+        public Task<List<ProductDTO>> GetAllProducts() => throw new NotSupportedException();
+        public Task<List<ProductDetailsDTO>> GetAllDetails() => throw new NotSupportedException();
+        public Task Delete(string codeBarre) => throw new NotSupportedException();
+        public Task Delete(Expression<Func<Product, bool>> expression) => throw new NotSupportedException();
     }
 }

@@ -10,7 +10,6 @@ using MileRo.Data.Helpers;
 using PriteVo.Solution.Services;
 using Xamarin.Forms;
 using MileRo.Data.Models;
-using MileRo.Data.Models.ViewModels;
 
 namespace PriteVo.Solution.ViewModel
 {

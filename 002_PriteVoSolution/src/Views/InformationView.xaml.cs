@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PriteVo.Solution.Models;
 using PriteVo.Solution.Services;
-using PriteVo.Solution.ViewModels;
 using PriteVo.Solution.Views.Common;
 namespace PriteVo.Solution.Views
 {

@@ -80,7 +80,7 @@ namespace PriteVo.Solution.Views
                 catch (Exception ex)
                 {
 
-                    await _logger.InsertLogAsync("ProductDetailView", "AddProductToLocalBaseAsync", ex.Message, Constantes.TypeLog.Exception);
+                    await _logger.InsertLogAsync("ProductDetailView", "AddProductToLocalBaseAsync", ex.Message, MileRo.Data.Constantes.TypeLog.Error);
                 }
             }
         }
