@@ -14,7 +14,7 @@ namespace PriteVo.Solution
         {
             InitializeComponent();
             DependencyService.Register<LogService>();
-            MainPage = new FlyoutPage { Flyout = new MenuView(), Detail = new NavigationPage(new MainPage()) };
+            MainPage = new FlyoutPage { Flyout = new MenuView { Title = "Menu" }, Detail = new NavigationPage(new MainPage()) };
         }
     }
 }
