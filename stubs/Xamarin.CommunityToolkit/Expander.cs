@@ -9,6 +9,7 @@ namespace Xamarin.CommunityToolkit.UI.Views
     public class Expander : StackLayout
     {
         private View _header, _content;
+        private bool _isExpanded;
 
         public event EventHandler Tapped;
 
@@ -31,15 +32,15 @@ namespace Xamarin.CommunityToolkit.UI.Views
             set
             {
                 _content = value;
-                value.IsVisible = IsExpanded;
+                value.IsVisible = _isExpanded;
                 Children.Add(value);
             }
         }
 
         public bool IsExpanded
         {
-            get => _content?.IsVisible ?? false;
-            set { if (_content != null) _content.IsVisible = value; }
+            get => _isExpanded;
+            set { _isExpanded = value; if (_content != null) _content.IsVisible = value; }
         }
     }
 }
