@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
-using Microcharts;
 using MileRo.Data.Constantes;
 using PriteVo.Solution;
 using PriteVo.Solution.Services;
@@ -133,7 +132,7 @@ namespace PriteVo.Tests
         public async Task AddProduct_ChecksFields_ThenUploadsPhotosAndDepositsProduct()
         {
             var vue = new AddProductView();
-            _navigation.PushAsync(vue).Wait();
+            await _navigation.PushAsync(vue);
             var vm = (AddProductViewModel)vue.BindingContext;
             vm.SendPicNewProductCommand.Execute(null);
             await Task.Delay(300);

@@ -20,7 +20,8 @@ namespace ZXing.Net.Mobile.Forms
             var chemin = Environment.GetEnvironmentVariable("PRITEVO_SCAN_IMAGE");
             if (string.IsNullOrEmpty(chemin))
                 return;
-            using var bitmap = SKBitmap.Decode(chemin).Copy(SKColorType.Bgra8888);
+            using var image = SKBitmap.Decode(chemin);
+            using var bitmap = image.Copy(SKColorType.Bgra8888);
             var source = new RGBLuminanceSource(bitmap.Bytes, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.BGRA32);
             var result = new BarcodeReaderGeneric { Options = { TryHarder = true } }.Decode(source);
             if (result != null)
