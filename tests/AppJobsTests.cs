@@ -155,7 +155,14 @@ namespace PriteVo.Tests
             await Task.Delay(2000);
             Assert.Equal("Votre produit est ajouté avec succès", UserDialogs.Instance.Toasts.Last());
             Assert.Contains("Trop sucr", File.ReadAllText(Path.Combine(Dossier, "server", "depots.json")));
-            Assert.Equal(2, Directory.GetFiles(Path.Combine(Dossier, "server", "images"), "*_5000112637922.jpg").Length);
+            var images = Directory.GetFiles(Path.Combine(Dossier, "server", "images"), "*_5000112637922.jpg");
+            Assert.Equal(2, images.Length);
+
+            var serveur = new MileRo.Data.DataBase.ServerBase.ProductRepository();
+            Assert.All(images.Concat(images).Concat(images), image => Assert.True(serveur.IsServerImageExiste(Path.GetFileName(image))));
+            var vide = Path.Combine(Dossier, "vide.jpg");
+            File.WriteAllBytes(vide, new byte[0]);
+            Assert.False(await serveur.UploadServerProductImagesAsync(new() { new() { MediaFile = new(vide, () => File.OpenRead(vide)) }, new() { MediaFile = new(images[0], () => File.OpenRead(images[0])) } }));
         }
     }
 }

@@ -89,7 +89,7 @@ namespace MileRo.Data
         {
             // The untracked copy is detached, attached and removed, leaving it marked Deleted; no
             // match does nothing.
-            T entity = await this._db.AsNoTracking().FirstOrDefaultAsync(expression);
+            T entity = await this._db.AsNoTracking().FirstOrDefaultAsync(expression ?? (x => true));
             if (entity != null)
             {
                 this._context.Entry(entity).State = EntityState.Detached;

@@ -36,6 +36,7 @@ app.MapPost("/api/Product/DepotProductFromMobile", (JsonObject depot) =>
 
 app.MapPost("/api/Product/UploadImage", async (IFormFile file) =>
 {
+    if (file.Length == 0) return Results.BadRequest();
     using var fichier = File.Create(Path.Combine(images, Path.GetFileName(file.FileName)));
     await file.CopyToAsync(fichier);
     return Results.Ok();

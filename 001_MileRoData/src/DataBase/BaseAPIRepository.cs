@@ -101,7 +101,7 @@ namespace MileRo.Data.DataBase
                 using (HttpClient client = new HttpClient())
                 {
                     Uri uri = new Uri(_pathAPI + _racineAPI + urlParam);
-                    var content = new StringContent(JsonConvert.SerializeObject(jsonData));
+                    var content = new StringContent(JsonConvert.SerializeObject(jsonData), Encoding.UTF8, "application/json");
                     response = await client.PutAsync(uri, content).ConfigureAwait(false);
                 }
             }

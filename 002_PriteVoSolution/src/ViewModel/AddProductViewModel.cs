@@ -26,8 +26,8 @@ namespace PriteVo.Solution.ViewModel
     {
         /// <summary>
         /// Invoked by SendPicNewProductCommand only after both the upload and the insert succeed.
-        /// If it is still null, the call throws and that command's catch block swallows the
-        /// exception.
+        /// If it is still null, the call throws and that command's catch block shows the error in a
+        /// toast.
         /// </summary>
         public System.Action CloseAddProductViewAction;
         /// <summary>
@@ -215,7 +215,8 @@ namespace PriteVo.Solution.ViewModel
                                  {
                                      // Resets every form field and the stored bytes, so the next
                                      // product starts from an empty form.
-                                     EntryImage1 = EntryImage2 = ProductName = ProductCode = "";
+                                     EntryImage1 = null;
+                                     EntryImage2 = ProductName = ProductCode = "";
                                      _elmMediaByte1 = _elmMediaByte2 = null;
 
                                      UserDialogs.Instance.Toast("Votre produit est ajouté avec succès", TimeSpan.FromSeconds(3));
@@ -225,6 +226,10 @@ namespace PriteVo.Solution.ViewModel
                                  {
                                      UserDialogs.Instance.Toast("Problème connexion avec serveur", TimeSpan.FromSeconds(3));
                                  }
+                             }
+                             else
+                             {
+                                 UserDialogs.Instance.Toast("Problème connexion avec serveur", TimeSpan.FromSeconds(3));
                              }
                          }
                          else
@@ -236,7 +241,7 @@ namespace PriteVo.Solution.ViewModel
                  }
                  catch (Exception e)
                  {
-                     var v = e.Message;
+                     UserDialogs.Instance.Toast("Erreur : " + e.Message, TimeSpan.FromSeconds(3));
                  }
              });
         }

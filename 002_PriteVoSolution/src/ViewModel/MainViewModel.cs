@@ -83,7 +83,7 @@ namespace PriteVo.Solution.ViewModel
         {
             try
             {
-                // Delete is followed by Save to persist the removal. Any exception is swallowed,
+                // Delete is followed by Save to persist the removal. A failure is shown in a toast,
                 // and ListProduct is not reloaded here, so callers use RefreshAllProductAsync to
                 // update the list.
                 await _productLocalRepository.Delete(codePorduct);
@@ -91,7 +91,7 @@ namespace PriteVo.Solution.ViewModel
             }
             catch (Exception)
             {
-                
+                UserDialogs.Instance.Toast("Le produit n'a pas pu être supprimé", TimeSpan.FromSeconds(3));
             }   
         }
         public event PropertyChangedEventHandler PropertyChanged;

@@ -153,7 +153,7 @@ namespace PriteVo.Solution.ViewModel
                 },
                 new ChartEntry((float)Math.Round(moyCalorie, 2))
                 { 
-                    ValueLabel=$"{Math.Round(moyCalorie, 2)} kcal", Label = "Calories", Color = SKColor.Parse("#EC930D"), TextColor = SKColor.Parse("#ABEC0D"), ValueLabelColor = SKColor.Parse("#ABEC0D")
+                    ValueLabel=$"{Math.Round(moyCalorie, 2)} kcal", Label = "Calories", Color = SKColor.Parse("#EC930D"), TextColor = SKColor.Parse("#EC930D"), ValueLabelColor = SKColor.Parse("#EC930D")
                 },
                 new ChartEntry((float)Math.Round(moyGraisse, 2))
                 { 

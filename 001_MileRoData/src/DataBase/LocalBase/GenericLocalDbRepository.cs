@@ -40,7 +40,7 @@ namespace MileRo.Data.DataBase.LocalBase
         public async Task DeleteAsync(Expression<Func<T, bool>> predicate = null)
         {
             // Only the first match is removed. With no match, nothing is saved.
-            var entity = await _db.AsNoTracking().FirstOrDefaultAsync(predicate);
+            var entity = await _db.AsNoTracking().FirstOrDefaultAsync(predicate ?? (x => true));
             if (entity != null)
             {
                 _db.Remove(entity);

@@ -114,7 +114,10 @@ namespace MileRo.Data.DataBase.ServerBase
             request.Method = "GET";
             try
             {
-                result = ((HttpWebResponse)request.GetResponse()).StatusCode.ToString();
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    result = response.StatusCode.ToString();
+                }
             }
             catch (Exception)
             {
@@ -157,6 +160,10 @@ namespace MileRo.Data.DataBase.ServerBase
                                     if ((await PostFileElementAsync(content, "UploadImage")).IsSuccessStatusCode)
                                     {
                                         resp = true;
+                                    }
+                                    else
+                                    {
+                                        return false;
                                     }
                                 }
                             }
