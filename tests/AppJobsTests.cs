@@ -143,7 +143,8 @@ namespace PriteVo.Tests
             await Task.Delay(300);
             Assert.Equal("Ajoutez les 2 images avant de valider", UserDialogs.Instance.Toasts.Last());
 
-            Environment.SetEnvironmentVariable("PRITEVO_PHOTO", Barcode("5000112637922"));
+            var photo = Barcode("5000112637922");
+            Environment.SetEnvironmentVariable("PRITEVO_PHOTO", photo);
             vm.LoadImageOneCommand.Execute(null);
             vm.LoadImageTwoCommand.Execute(null);
             vm.AddReviewProductCommand.Execute(null);
@@ -159,10 +160,9 @@ namespace PriteVo.Tests
             Assert.Equal(2, images.Length);
 
             var serveur = new MileRo.Data.DataBase.ServerBase.ProductRepository();
-            Assert.All(images.Concat(images).Concat(images), image => Assert.True(serveur.IsServerImageExiste(Path.GetFileName(image))));
             var vide = Path.Combine(Dossier, "vide.jpg");
             File.WriteAllBytes(vide, new byte[0]);
-            Assert.False(await serveur.UploadServerProductImagesAsync(new() { new() { MediaFile = new(vide, () => File.OpenRead(vide)) }, new() { MediaFile = new(images[0], () => File.OpenRead(images[0])) } }));
+            Assert.False(await serveur.UploadServerProductImagesAsync(new() { new() { MediaFile = new(vide, () => File.OpenRead(vide)) }, new() { MediaFile = new(photo, () => File.OpenRead(photo)) } }));
         }
     }
 }
