@@ -159,6 +159,16 @@ namespace PriteVo.Tests
             var images = Directory.GetFiles(Path.Combine(Dossier, "server", "images"), "*_5000112637922.jpg");
             Assert.Equal(2, images.Length);
 
+            var sansAvis = (AddProductViewModel)new AddProductView().BindingContext;
+            sansAvis.ProductCode = "5000112637939";
+            sansAvis.ProductName = "Soda sans avis";
+            sansAvis.LoadImageOneCommand.Execute(null);
+            sansAvis.LoadImageTwoCommand.Execute(null);
+            await Task.Delay(500);
+            sansAvis.SendPicNewProductCommand.Execute(null);
+            await Task.Delay(2000);
+            Assert.Contains("Soda sans avis", File.ReadAllText(Path.Combine(Dossier, "server", "depots.json")));
+
             var serveur = new MileRo.Data.DataBase.ServerBase.ProductRepository();
             var vide = Path.Combine(Dossier, "vide.jpg");
             File.WriteAllBytes(vide, new byte[0]);

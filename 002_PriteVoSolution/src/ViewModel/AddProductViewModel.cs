@@ -89,8 +89,8 @@ namespace PriteVo.Solution.ViewModel
         }
 
         /// <summary>
-        /// Read with ToString by SendPicNewProductCommand, so it must be non-null when a product is
-        /// sent. Empty text is sent as an empty review.
+        /// Read with ToString by SendPicNewProductCommand. Null or empty text is sent as an empty
+        /// review.
         /// </summary>
         public StringBuilder ProductReview { get; set; }
 
@@ -210,7 +210,7 @@ namespace PriteVo.Solution.ViewModel
                                      Name = ProductName,
                                      ImageNamePile = imagePile,
                                      ImageNameFace = imageFace,
-                                     ClientReview = string.IsNullOrEmpty(ProductReviews.ToString()) ? "" : ProductReviews.ToString()
+                                     ClientReview = string.IsNullOrEmpty(ProductReviews?.ToString()) ? "" : ProductReviews.ToString()
                                  }))
                                  {
                                      // Resets every form field and the stored bytes, so the next
