@@ -156,8 +156,7 @@ namespace PriteVo.Tests
             await Task.Delay(2000);
             Assert.Equal("Votre produit est ajouté avec succès", UserDialogs.Instance.Toasts.Last());
             Assert.Contains("Trop sucr", File.ReadAllText(Path.Combine(Dossier, "server", "depots.json")));
-            var images = Directory.GetFiles(Path.Combine(Dossier, "server", "images"), "*_5000112637922.jpg");
-            Assert.Equal(2, images.Length);
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(Dossier, "server", "images"), "*_5000112637922.jpg").Length);
 
             var sansAvis = (AddProductViewModel)new AddProductView().BindingContext;
             sansAvis.ProductCode = "5000112637939";
