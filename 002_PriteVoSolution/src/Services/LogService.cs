@@ -36,7 +36,7 @@ namespace PriteVo.Solution.Services
             // type, and the message.
             var content = new StringContent(JsonSerializer.Serialize(new
             {
-                appName = "VelvatorNutrition",
+                appName = DataConstant.constAPPName,
                 type = EnumExtensions.DescriptionEnum(typeLog),
                 source = "mobile",
                 description = message

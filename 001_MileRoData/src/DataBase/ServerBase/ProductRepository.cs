@@ -19,7 +19,7 @@ namespace MileRo.Data.DataBase.ServerBase
 {
     public class ProductRepository : BaseAPIRepository, IProductServerRepository
     {
-        public ProductRepository() : base("Product")
+        public ProductRepository() : base(Constantes.DataConstant.constUrlRacineProduct)
         {
         }
 
@@ -27,7 +27,7 @@ namespace MileRo.Data.DataBase.ServerBase
         {
             Product resultProduct = new Product();
 
-            string param = "/GetProductAPIByCode?code=" + productCode;
+            string param = Constantes.DataConstant.APIProductFct.APIGet.constProductByCode + productCode;
 
             try
             {
@@ -40,13 +40,13 @@ namespace MileRo.Data.DataBase.ServerBase
                     resultProduct.ProductCode = !string.IsNullOrEmpty(resultStr) ? resultStr : string.Empty;
 
                     resultStr = Convert.ToString(result["name"]);
-                    resultProduct.ProductName = (string.IsNullOrEmpty(resultStr)) ? "Inconnu" : resultStr.NormalizeTitle().CleaningString();
+                    resultProduct.ProductName = (string.IsNullOrEmpty(resultStr)) ? Constantes.ViewConstant.titleInconnu : resultStr.NormalizeTitle().CleaningString();
 
-                    resultStr = Convert.ToString(result["imageFace"] ?? "inconnue.png");
-                    resultProduct.ProductImage = resultStr ?? "inconnue.png";
+                    resultStr = Convert.ToString(result["imageFace"] ?? Constantes.ViewConstant.imageInconnue);
+                    resultProduct.ProductImage = resultStr ?? Constantes.ViewConstant.imageInconnue;
 
-                    resultProduct.ProductState = Convert.ToString(result["state"] ?? "Inconnu").ToUpper();
-                    resultProduct.ProductScore = Convert.ToString(result["score"] ?? "Inconnu").ToUpper();
+                    resultProduct.ProductState = Convert.ToString(result["state"] ?? Constantes.ViewConstant.unknown).ToUpper();
+                    resultProduct.ProductScore = Convert.ToString(result["score"] ?? Constantes.ViewConstant.unknown).ToUpper();
 
                     var jarray = result["productDetails"];
 
@@ -85,7 +85,7 @@ namespace MileRo.Data.DataBase.ServerBase
 
         public async Task<bool> InsertServerProductAsync(ProductInfArgs productGlobal)
         {
-            var param = "/DepotProductFromMobile";
+            var param = Constantes.DataConstant.APIProductFct.APIPost.constDeportProduct;
 
             try
             {
