@@ -1,6 +1,6 @@
 /*
  * Groups the app's fixed values: server API and image addresses built from one domain, the public
- * food-facts lookup template, local table roots, ad unit identifiers, nutrient names and a site
+ * food-facts lookup template, table roots, ad unit identifiers, nutrient names and a site
  * address. It also defines enums for data source, concentration messages and log kinds, each
  * member carrying a DescriptionAttribute text.
  */

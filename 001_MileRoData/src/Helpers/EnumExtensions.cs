@@ -11,7 +11,7 @@ namespace MileRo.Data.Helpers
             // null and this throw.
             var descriptionAttributes = (System.ComponentModel.DescriptionAttribute[])source.GetType().GetField(source.ToString()).GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
 
-            if (descriptionAttributes != null && (int)descriptionAttributes.Length > 0)
+            if (descriptionAttributes != null && descriptionAttributes.Length > 0)
             {
                 return descriptionAttributes[0].Description;
             }

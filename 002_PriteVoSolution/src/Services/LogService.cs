@@ -31,7 +31,6 @@ namespace PriteVo.Solution.Services
 
         public async Task<bool> InsertLogAsync(string className, string functName, string message, TypeLog typeLog)
         {
-            string url = DataConstant.constPathApiV2;
             // The payload holds a fixed app name and source, the enum's description text as the
             // type, and the message.
             var content = new StringContent(JsonSerializer.Serialize(new
@@ -46,7 +45,7 @@ namespace PriteVo.Solution.Services
             // exception.
             try
             {
-                var response = await _client.PostAsync(url, content);
+                var response = await _client.PostAsync(DataConstant.constPathApiV2, content);
                 if (response.IsSuccessStatusCode)
                 {
                     return true;

@@ -161,9 +161,8 @@ namespace PriteVo.Solution.ViewModel
                 {
                     OpenAddReviewProductViewAction();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var v = ex.Message;
                 }
             });
         }
@@ -174,8 +173,6 @@ namespace PriteVo.Solution.ViewModel
              {
                  try
                  {
-                     StringBuilder ProductReviews = ProductReview;
-
                      // Validation runs in a fixed order: barcode and name first, then both images.
                      // Each failure shows its own toast and sends nothing.
                      if (!string.IsNullOrEmpty(ProductCode) && !string.IsNullOrEmpty(ProductName))
@@ -210,7 +207,7 @@ namespace PriteVo.Solution.ViewModel
                                      Name = ProductName,
                                      ImageNamePile = imagePile,
                                      ImageNameFace = imageFace,
-                                     ClientReview = string.IsNullOrEmpty(ProductReviews?.ToString()) ? "" : ProductReviews.ToString()
+                                     ClientReview = string.IsNullOrEmpty(ProductReview?.ToString()) ? "" : ProductReview.ToString()
                                  }))
                                  {
                                      // Resets every form field and the stored bytes, so the next
@@ -287,19 +284,16 @@ namespace PriteVo.Solution.ViewModel
                 // bytes, used for upload.
                 return new Tuple<string, byte[]>(photo.FullPath, memoryStream.ToArray());
             }
-            catch (FeatureNotSupportedException fnsEx)
+            catch (FeatureNotSupportedException)
             {
-                var v = fnsEx.Message;
                 // Feature not supported on device
             }
-            catch (PermissionException pEx)
+            catch (PermissionException)
             {
-                var v = pEx.Message;
                 // Permissions not granted
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var v = ex.Message;
                 // Other error has occurred.
             }
 
