@@ -75,7 +75,7 @@ namespace PriteVo.Solution.Repository
                 // Both tables are read in full once, and the join happens in memory, so the cost
                 // grows with products times detail rows.
                 List<Product> products = await ProductsLocalBdRepository.GetAll();
-                List<ProductDetails> products2 = await ProductDetailsLocalBdRepository.GetAll();
+                List<ProductDetails> productDetails = await ProductDetailsLocalBdRepository.GetAll();
 
                 // récupération de la list des produits 
                 foreach (var product in products)
@@ -85,7 +85,7 @@ namespace PriteVo.Solution.Repository
                     // B, product A gets two rows and B gets one, and rows matching no product are
                     // dropped.
                     product.ProductDetails = new List<ProductDetails>();
-                    product.ProductDetails.AddRange(products2.Where(x => x.ProductCode == product.ProductCode));
+                    product.ProductDetails.AddRange(productDetails.Where(x => x.ProductCode == product.ProductCode));
                     productsDTO.Add(ProductMapping.MappingProductToProductDTO(product));
                 }
             }

@@ -108,7 +108,7 @@ namespace MileRo.Data.DataBase.ServerBase
 
         public bool IsServerImageExiste(string nameImage)
         {
-            bool ce = false;
+            bool isExiste = false;
             String result = string.Empty;
             var request = (HttpWebRequest)WebRequest.Create(Constantes.DataConstant.constPathImage + nameImage);
             request.Method = "GET";
@@ -121,15 +121,15 @@ namespace MileRo.Data.DataBase.ServerBase
             }
             catch (Exception)
             {
-                ce = false;
+                isExiste = false;
             }
             
             if (result.ToLower().Equals("ok"))
             {
-                ce = true;
+                isExiste = true;
             }
 
-            return ce;
+            return isExiste;
         }
         public async Task<bool> IsServerProductExistAsync(string productCode)
         {
