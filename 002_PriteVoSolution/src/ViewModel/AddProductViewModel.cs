@@ -207,7 +207,7 @@ namespace PriteVo.Solution.ViewModel
                                      Name = ProductName,
                                      ImageNamePile = imagePile,
                                      ImageNameFace = imageFace,
-                                     ClientReview = string.IsNullOrEmpty(ProductReview?.ToString()) ? "" : ProductReview.ToString()
+                                     ClientReview = ProductReview?.ToString() ?? ""
                                  }))
                                  {
                                      // Resets every form field and the stored bytes, so the next
